@@ -17,6 +17,12 @@ namespace FENNOTO.Common.Exceptions
 		private string _fieldName;
 
 
+		public string FieldName
+		{
+			get { return _fieldName; }
+		}
+
+
 		//Constructors
 		public UserInputException()
 		{
