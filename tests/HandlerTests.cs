@@ -98,7 +98,7 @@ namespace FENNOTO.Common.Tests
 			using (Timer later = new Timer { Interval = 300 })
 			{
 				later.Tick += delegate { ranOn = true; form.Close(); };
-				form.Load += delegate { later.Start(); };
+				form.Shown += delegate { later.Start(); };
 				form.Load += load;
 				Application.Run(form);
 			}
